@@ -60,7 +60,7 @@ namespace csBrowser2
             this.Name = "frmBrowser2";
             this.Text = "C# Browser Sample2";
             this.Load += new System.EventHandler(this.frmBrowser2_Load);
-            this.Closed += new System.EventHandler(this.frmBrowser2_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmBrowser2_Closing);
             ((System.ComponentModel.ISupportInitialize)(this.ctlWeb)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tmrLoad)).EndInit();
             this.ResumeLayout(false);
