@@ -12,7 +12,12 @@ public class BrowserTests
         Environment.SetEnvironmentVariable("HOME_PAGE", homePage);
         var form = new frmBrowser2();
         form.Show();
-        var web = (AxWebBrowser)form.Controls[0];
+        return Settled((AxWebBrowser)form.Controls[0]);
+    }
+
+    // Pumps events until the browser has gone somewhere, so that its load timer has had its turn.
+    static AxWebBrowser Settled(AxWebBrowser web)
+    {
         for (int i = 0; i < 100 && web.LocationURL.Length == 0; i++)
         {
             Application.DoEvents();
@@ -23,7 +28,7 @@ public class BrowserTests
 
     static AxWebBrowser Web(string title)
     {
-        return (AxWebBrowser)User.Window(title).Controls[0];
+        return Settled((AxWebBrowser)User.Window(title).Controls[0]);
     }
 
     [Fact]
@@ -41,11 +46,6 @@ public class BrowserTests
         Environment.SetEnvironmentVariable("HOME_PAGE", "http://localhost/home");
         web.RequestNewWindow();
         web.RequestNewWindow();
-        for (int i = 0; i < 20; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
         Assert.Equal("http://localhost/page", Web("C# Browser Sample2 - 0").LocationURL);
         Assert.Equal("http://localhost/page", Web("C# Browser Sample2 - 1").LocationURL);
         web.FindForm().Close();
